@@ -186,12 +186,12 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
                 string[] a = str.Split(',');
                 for (int i = 0; i < a.Length; i++)
                 {
-                    bcourse.DeleteByGroupID(DataConverter.CLng(a[i]));
+                    bscore.DeleteByGroupID(DataConverter.CLng(a[i]));
                 }
             }
             else
             {
-                bcourse.DeleteByGroupID(DataConverter.CLng(str));
+                bscore.DeleteByGroupID(DataConverter.CLng(str));
             }
         }
         Response.Write("<script>alert('操作成功!');location.href='ScoreStatics.aspx';</script>");

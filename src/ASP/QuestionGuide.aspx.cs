@@ -10,14 +10,14 @@ namespace ASP
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using EvreTix.BLL;
-    using EvreTix.Common;
-    using EvreTix.Model;
+    using ZoomLa.BLL;
+    using ZoomLa.Common;
+    using ZoomLa.Model;
 
     /// <summary>
     /// Guide page. Its code only enforces the access rule and the admin login.
     /// </summary>
-    public class manage_Question_QuestionGuide : EvreTix.Common.CompressViewState, IRequiresSessionState
+    public class manage_Question_QuestionGuide : ZoomLa.Common.CompressViewState, IRequiresSessionState
     {
         protected HtmlForm formGuide;
 

@@ -12,16 +12,16 @@ namespace ASP
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using EvreTix.BLL;
-    using EvreTix.Common;
-    using EvreTix.Model;
+    using ZoomLa.BLL;
+    using ZoomLa.Common;
+    using ZoomLa.Model;
 
     /// <summary>
     /// Lists questions that users submitted, either all of them or those of one paper (pa_id). From
     /// here an admin can delete a question group or copy checked questions into the system question
     /// bank.
     /// </summary>
-    public class manage_Question_Question_User_Manage : EvreTix.Common.CompressViewState, IRequiresSessionState
+    public class manage_Question_Question_User_Manage : ZoomLa.Common.CompressViewState, IRequiresSessionState
     {
         protected Label lblPaper;
         protected HtmlGenericControl nocontent;

@@ -1,0 +1,18 @@
+-- The module's tables, created on first use by SqlHelper.
+CREATE TABLE IF NOT EXISTS Papers_System (Id INTEGER PRIMARY KEY, p_name TEXT, p_type INTEGER);
+CREATE TABLE IF NOT EXISTS Questions_Class (C_id INTEGER PRIMARY KEY, C_ClassName TEXT);
+CREATE TABLE IF NOT EXISTS Questions_Type (T_Id INTEGER PRIMARY KEY, T_Name TEXT);
+CREATE TABLE IF NOT EXISTS Questions_Knowledge (K_id INTEGER PRIMARY KEY, K_name TEXT);
+CREATE TABLE IF NOT EXISTS Questions (p_id INTEGER PRIMARY KEY, p_title TEXT, p_Content TEXT, p_Class INTEGER,
+    p_Type INTEGER, p_Difficulty INTEGER, p_Answer TEXT, p_Knowledge INTEGER, Paper_Id INTEGER,
+    p_CreateTime DATETIME, p_Inputer TEXT, p_Views INTEGER);
+CREATE TABLE IF NOT EXISTS Papers_User (Id INTEGER PRIMARY KEY, P_name TEXT);
+CREATE TABLE IF NOT EXISTS Questions_User (p_id INTEGER PRIMARY KEY, p_title TEXT, p_Content TEXT, p_Class INTEGER,
+    p_Type INTEGER, p_Difficulty INTEGER, p_Answer TEXT, p_Knowledge INTEGER, Paper_Id INTEGER,
+    p_CreateTime DATETIME, p_Inputer TEXT, p_Views INTEGER);
+CREATE TABLE IF NOT EXISTS ExClassgroup (id INTEGER PRIMARY KEY, Regulationame TEXT);
+CREATE TABLE IF NOT EXISTS ExStudent (id INTEGER PRIMARY KEY, Stugroup INTEGER);
+CREATE TABLE IF NOT EXISTS ExAnswer (id INTEGER PRIMARY KEY, Stuid INTEGER);
+CREATE TABLE IF NOT EXISTS Course (id INTEGER PRIMARY KEY, CourseName TEXT);
+CREATE TABLE IF NOT EXISTS Exam_Sys_Papers (id INTEGER PRIMARY KEY, p_name TEXT, p_BeginTime DATETIME);
+CREATE TABLE IF NOT EXISTS ScoreStatics (id INTEGER PRIMARY KEY, CourseID INTEGER, PaperID INTEGER);

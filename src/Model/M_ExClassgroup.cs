@@ -1,0 +1,7 @@
+namespace ZoomLa.Model
+{
+    public class M_ExClassgroup
+    {
+        public string Regulationame { get; set; }
+    }
+}

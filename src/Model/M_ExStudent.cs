@@ -1,0 +1,7 @@
+namespace ZoomLa.Model
+{
+    public class M_ExStudent
+    {
+        public int Stugroup { get; set; }
+    }
+}

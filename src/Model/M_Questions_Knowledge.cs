@@ -1,0 +1,8 @@
+namespace ZoomLa.Model
+{
+    public class M_Questions_Knowledge
+    {
+        public int K_id { get; set; }
+        public string K_name { get; set; }
+    }
+}
