@@ -20,6 +20,7 @@ public class GuideTests
         Assert.True(site.SignIn("admin123"));
         string html = site.Get("QuestionGuide.aspx");
         Assert.Equal(HttpStatusCode.OK, site.Response.StatusCode);
+        Assert.Equal("utf-8", site.Response.Content.Headers.ContentType.CharSet);
         Assert.Contains("id=\"formGuide\"", html);
         Assert.Contains("href=\"Question_User_Manage.aspx\"", html);
         Assert.Contains("name=\"__VSTATE\"", html);
