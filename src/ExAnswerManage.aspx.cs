@@ -46,7 +46,7 @@ public partial class manage_Question_ExAnswerManage : CustomerPageAction
                 int id = DataConverter.CLng(orderid);
                 all.DeleteByGroupID(id);
             }
-            Response.Write("<script>alert('操作成功!');location.href='ExExamination.aspx';</script>");
+            Response.Write("<script>alert('操作成功!');location.href='ExAnswerManage.aspx';</script>");
         }
     }
 

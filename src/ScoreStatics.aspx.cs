@@ -193,7 +193,7 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
             {
                 bscore.DeleteByGroupID(DataConverter.CLng(str));
             }
+            Response.Write("<script>alert('操作成功!');location.href='ScoreStatics.aspx';</script>");
         }
-        Response.Write("<script>alert('操作成功!');location.href='ScoreStatics.aspx';</script>");
     }
 }

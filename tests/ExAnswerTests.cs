@@ -37,7 +37,7 @@ public class ExAnswerTests
         Site site = Setup();
         site.Get("ExAnswerManage.aspx");
         site.Post("ExAnswerManage.aspx", "item", "2", "item", "3", "DropDownList1", "1", "Button3", "x");
-        Assert.Contains("location.href='ExExamination.aspx'", site.Html);
+        Assert.Contains("location.href='ExAnswerManage.aspx'", site.Html);
         Assert.Equal(0, Site.Sql("SELECT * FROM ExAnswer WHERE id IN (2, 3)").Rows.Count);
         Assert.Equal(10L, Site.Count("ExAnswer"));
     }

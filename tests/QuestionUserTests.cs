@@ -29,15 +29,30 @@ public class QuestionUserTests
         Assert.Contains(">题三</a>", html);
         Assert.DoesNotContain(">题一</a>", html);
         Assert.Contains("<span id=\"Nowpage\">2</span>", html);
+
+        html = site.Get("Question_User_Manage.aspx?txtPage=2&CurrentPage=9");
+        Assert.Contains(">题三</a>", html);
+        Assert.Contains("<span id=\"Nowpage\">2</span>", html);
+
+        site.Get("Question_User_Manage.aspx?txtPage=1&CurrentPage=3");
+        html = site.Post("Question_User_Manage.aspx?txtPage=1&CurrentPage=3", "__EVENTTARGET", "txtPage", "txtPage", "2", "DropDownList1", "3");
+        Assert.Contains(">题一</a>", html);
+        Assert.Contains("<span id=\"Nowpage\">1</span>/<span id=\"PageSize\">2</span>", html);
     }
 
     [Fact]
     public void PaperIdKeepsThatPapersQuestions()
     {
-        string html = Setup().Get("Question_User_Manage.aspx?pa_id=3");
+        Site site = Setup();
+        string html = site.Get("Question_User_Manage.aspx?pa_id=3");
         Assert.Contains("所属试卷:小明的试卷", html);
         Assert.Contains(">题二</a>", html);
         Assert.DoesNotContain(">题三</a>", html);
+
+        html = site.Get("Question_User_Manage.aspx?pa_id=3&txtPage=1");
+        html = site.Get("Question_User_Manage.aspx" + System.Text.RegularExpressions.Regex.Match(html, "<span id=\"Endpage\"><a href=([^>]*)>").Groups[1].Value);
+        Assert.Contains("所属试卷:小明的试卷", html);
+        Assert.Contains(">题二</a>", html);
     }
 
     [Fact]

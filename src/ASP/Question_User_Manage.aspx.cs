@@ -83,13 +83,19 @@ namespace ASP
         }
 
         /// <summary>
-        /// A posted DropDownList1 value takes precedence over the CurrentPage query value. Any
-        /// value of zero or below is shown as page 1.
+        /// A new page size starts again at the page set in ViewState. Otherwise a posted
+        /// DropDownList1 value takes precedence over the CurrentPage query value. Any value of
+        /// zero or below is shown as page 1.
         /// </summary>
         private void RepNodeBind()
         {
             int CurrentPage;
-            if (Request.Form["DropDownList1"] != null)
+            if (this.ViewState["page"] != null)
+            {
+                CurrentPage = DataConverter.CLng(this.ViewState["page"]);
+                this.ViewState.Remove("page");
+            }
+            else if (Request.Form["DropDownList1"] != null)
             {
                 CurrentPage = DataConverter.CLng(Request.Form["DropDownList1"]);
             }
@@ -156,6 +162,12 @@ namespace ASP
                 pds.CurrentPageIndex = 0;
                 ShowCode = 1;
             }
+            // A page past the last, for example after deletions, shows the last page.
+            else if (ShowCode > pds.PageCount)
+            {
+                ShowCode = pds.PageCount;
+                pds.CurrentPageIndex = ShowCode - 1;
+            }
             gvCard.DataSource = pds;
             gvCard.DataBind();
             if ((cards != null) && (cards.Count > 0))
@@ -185,15 +197,16 @@ namespace ASP
             }
             else { this.Nextpage.Enabled = true; }
             txtPage.Text = pds.PageSize + "";
-            // The type value is URL-encoded so that it cannot break the hand-built query strings
-            // below.
+            // The type and paper values are URL-encoded so that they cannot break the hand-built
+            // query strings below.
             string typeParam = HttpUtility.UrlEncode(Request.QueryString["type"] ?? "");
+            string paperParam = HttpUtility.UrlEncode(Request.QueryString["pa_id"] ?? "");
             // Currentpage=0 still lands on page 1, because values of zero or below are mapped to
             // 1. QueryString lookups ignore case, so Currentpage matches CurrentPage.
-            Toppage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&Currentpage=0>首页</a>";
-            Nextpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&Currentpage=" + prveCurrentPageIsTemp + ">上一页</a>";
-            Downpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&Currentpage=" + nextCurrentPageIsTemp + ">下一页</a>";
-            Endpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&Currentpage=" + lastCurrentPageIsTemp + ">尾页</a>";
+            Toppage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=0>首页</a>";
+            Nextpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + prveCurrentPageIsTemp + ">上一页</a>";
+            Downpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + nextCurrentPageIsTemp + ">下一页</a>";
+            Endpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + lastCurrentPageIsTemp + ">尾页</a>";
             PageSize.Text = pageCount + "";
             Nowpage.Text = ShowCode + "";
             // The jump list is rebuilt on every bind with one entry per page, and its selection is
@@ -276,6 +289,11 @@ namespace ASP
         {
             // RepNodeBind reads the new size from the posted txtPage field.
             this.ViewState["page"] = "1";
+            RepNodeBind();
+        }
+
+        protected void DropDownList1_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
             RepNodeBind();
         }
 
