@@ -17,14 +17,12 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
     B_Exam_Sys_Papers bps = new B_Exam_Sys_Papers();
     protected void Page_Load(object sender, EventArgs e)
     {
-        ZoomLa.Common.function.AccessRulo();
-        B_Admin badmin = new B_Admin();
+        function.AccessRulo();
         badmin.CheckIsLogin();
         // Deletion runs only on a first GET with menu=delete. It happens before the table is
         // loaded, so the list drawn below no longer shows the deleted group.
         if (!Page.IsPostBack && !string.IsNullOrEmpty(Request.QueryString["menu"]) && Request.QueryString["menu"] == "delete")
         {
-            int Pid = DataConverter.CLng(Request.QueryString["PID"]);
             int id = DataConverter.CLng(Request.QueryString["id"]);
             bscore.DeleteByGroupID(id);
         }
@@ -48,9 +46,9 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
         }
         return "";
     }
-    public string GetPName(string pName)
+    public string GetPName(string paperId)
     {
-        int id = DataConverter.CLng(pName);
+        int id = DataConverter.CLng(paperId);
         M_Exam_Sys_Papers model = bps.GetSelect(id);
         if (model != null && model.id > 0)
         {
@@ -58,9 +56,9 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
         }
         return "";
     }
-    public string GetPTime(string ptime)
+    public string GetPTime(string paperId)
     {
-        int id = DataConverter.CLng(ptime);
+        int id = DataConverter.CLng(paperId);
         M_Exam_Sys_Papers model = bps.GetSelect(id);
         if (model != null && model.id > 0)
         {
@@ -77,8 +75,8 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
     /// </summary>
     public void Page_list(DataTable Cll)
     {
-        int end;
-        int cur;
+        int showPage;
+        int prevPage;
         int CurrentPage = 0;
         // A posted dropdown value takes precedence over the CurrentPage query value.
         if (Request.Form["DropDownList1"] != null)
@@ -89,10 +87,10 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
         {
             CurrentPage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        end = CurrentPage;
-        if (end <= 0)
+        showPage = CurrentPage;
+        if (showPage <= 0)
         {
-            end = 1;
+            showPage = 1;
         }
         PagedDataSource pds = new PagedDataSource();
         pds.DataSource = Cll.DefaultView;
@@ -108,29 +106,29 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
         }
         // The requested page number is 1-based, while CurrentPageIndex is 0-based. Page 3 becomes
         // index 2, and a value of 0 or below was already clamped to page 1.
-        pds.CurrentPageIndex = end - 1;
+        pds.CurrentPageIndex = showPage - 1;
         Repeater1.DataSource = pds;
         Repeater1.DataBind();
         Allnum.Text = Cll.DefaultView.Count.ToString();
         int allpage = pds.PageCount;
-        cur = end - 1;
-        int nex = end + 1;
-        int dnex = allpage;
+        prevPage = showPage - 1;
+        int nextPage = showPage + 1;
+        int lastPage = allpage;
         // On or past the last page the next link points at the last page and is disabled. With 5
-        // pages on page 5, nex stays 5.
-        if (allpage <= end)
+        // pages on page 5, nextPage stays 5.
+        if (allpage <= showPage)
         {
-            nex = allpage;
+            nextPage = allpage;
             Downpage.Enabled = false;
         }
         else
         {
             Downpage.Enabled = true;
         }
-        // On page 1, cur is 0 and the previous link is disabled.
-        if (cur <= 0)
+        // On page 1, prevPage is 0 and the previous link is disabled.
+        if (prevPage <= 0)
         {
-            cur = 0;
+            prevPage = 0;
             Nextpage.Enabled = false;
         }
         else
@@ -138,11 +136,11 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
             Nextpage.Enabled = true;
         }
         // The first-page link sends Currentpage=0, which the clamp above turns into page 1.
-        Toppage.Text = "" + "<a href=?Currentpage=0&txtPage=" + pds.PageSize + ">首页</a>";
-        Nextpage.Text = "" + "<a href=?Currentpage=" + cur + "&txtPage=" + pds.PageSize + " >上一页</a>";
-        Downpage.Text = "" + "<a href=?Currentpage=" + nex + "&txtPage=" + pds.PageSize + " >下一页</a>";
-        Endpage.Text = "" + "<a href=?Currentpage=" + dnex + "&txtPage=" + pds.PageSize + " >尾页</a>";
-        Nowpage.Text = end.ToString();
+        Toppage.Text = "<a href=?Currentpage=0&txtPage=" + pds.PageSize + ">首页</a>";
+        Nextpage.Text = "<a href=?Currentpage=" + prevPage + "&txtPage=" + pds.PageSize + " >上一页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + nextPage + "&txtPage=" + pds.PageSize + " >下一页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + lastPage + "&txtPage=" + pds.PageSize + " >尾页</a>";
+        Nowpage.Text = showPage.ToString();
         PageSize.Text = allpage.ToString();
         txtPage.Text = pds.PageSize.ToString();
         // Items are added only on the first load, so postbacks do not append a second set of page
@@ -177,21 +175,21 @@ public partial class manage_Question_ScoreStatics : CustomerPageAction
 
     protected void Button3_Click(object sender, EventArgs e)
     {
-        string str = Request.Form["item"];
-        if (str != null && str != "")
+        string ids = Request.Form["item"];
+        if (ids != null && ids != "")
         {
             // Item accepts either a single id or a comma-separated list.
-            if (str.IndexOf(',') > -1)
+            if (ids.IndexOf(',') > -1)
             {
-                string[] a = str.Split(',');
-                for (int i = 0; i < a.Length; i++)
+                string[] strArr = ids.Split(',');
+                for (int i = 0; i < strArr.Length; i++)
                 {
-                    bscore.DeleteByGroupID(DataConverter.CLng(a[i]));
+                    bscore.DeleteByGroupID(DataConverter.CLng(strArr[i]));
                 }
             }
             else
             {
-                bscore.DeleteByGroupID(DataConverter.CLng(str));
+                bscore.DeleteByGroupID(DataConverter.CLng(ids));
             }
             Response.Write("<script>alert('操作成功!');location.href='ScoreStatics.aspx';</script>");
         }
