@@ -13,38 +13,38 @@ using System.Data.OleDb;
 
 public partial class manage_Question_ExAnswerManage : CustomerPageAction
 {
-    protected B_ExAnswer all = new B_ExAnswer();
-    protected B_ExClassgroup cll = new B_ExClassgroup();
-    protected B_ExStudent sll = new B_ExStudent();
+    protected B_ExAnswer banswer = new B_ExAnswer();
+    protected B_ExClassgroup bgroup = new B_ExClassgroup();
+    protected B_ExStudent bstudent = new B_ExStudent();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Request.QueryString["menu"] != null && Request.QueryString["menu"] == "delete")
         {
             int id = DataConverter.CLng(Request.QueryString["id"]);
-            all.DeleteByGroupID(id);
+            banswer.DeleteByGroupID(id);
         }
-        DataTable usertable = all.Select_All();
-        Page_list(usertable);
+        DataTable dt = banswer.Select_All();
+        Page_list(dt);
     }
 
     protected void Button3_Click(object sender, EventArgs e)
     {
-        string orderid = Request.Form["item"];
+        string ids = Request.Form["item"];
 
-        if (orderid != null && orderid != "")
+        if (ids != null && ids != "")
         {
-            if (orderid.IndexOf(',') > -1)
+            if (ids.IndexOf(',') > -1)
             {
-                string[] strArr = orderid.Split(',');
+                string[] strArr = ids.Split(',');
                 for (int i = 0; i < strArr.Length; i++)
                 {
-                    all.DeleteByGroupID(DataConverter.CLng(strArr[i]));
+                    banswer.DeleteByGroupID(DataConverter.CLng(strArr[i]));
                 }
             }
             else
             {
-                int id = DataConverter.CLng(orderid);
-                all.DeleteByGroupID(id);
+                int id = DataConverter.CLng(ids);
+                banswer.DeleteByGroupID(id);
             }
             Response.Write("<script>alert('操作成功!');location.href='ExAnswerManage.aspx';</script>");
         }
@@ -52,8 +52,8 @@ public partial class manage_Question_ExAnswerManage : CustomerPageAction
 
     protected string GetGroup(string studid)
     {
-        int id = sll.GetSelect(DataConverter.CLng(studid)).Stugroup;
-        return cll.GetSelect(id).Regulationame;
+        int id = bstudent.GetSelect(DataConverter.CLng(studid)).Stugroup;
+        return bgroup.GetSelect(id).Regulationame;
     }
 
     #region 分页类Page_list(DataTable Cll)
