@@ -103,8 +103,8 @@ namespace ASP
             {
                 CurrentPage = DataConverter.CLng(Request.QueryString["CurrentPage"]);
             }
-            int ShowCode = CurrentPage;
-            if (ShowCode <= 0) { ShowCode = 1; }
+            int showPage = CurrentPage;
+            if (showPage <= 0) { showPage = 1; }
             bqu = new B_Questions_User();
             List<M_Questions_User> cards = new List<M_Questions_User>();
             // A non-empty pa_id limits the list to that paper and shows the paper's name with a
@@ -153,20 +153,20 @@ namespace ASP
                 pds.PageSize = System.Convert.ToInt32(Request.Form["txtPage"]);
             }
             pds.AllowPaging = true;
-            // ShowCode is 1-based and CurrentPageIndex is 0-based, so page 3 becomes index 2.
-            pds.CurrentPageIndex = ShowCode - 1;
+            // showPage is 1-based and CurrentPageIndex is 0-based, so page 3 becomes index 2.
+            pds.CurrentPageIndex = showPage - 1;
             gvCard.PageSize = pds.PageSize;
             // When everything fits on one page, any requested page is reset to the first.
             if ((pds != null) && (pds.PageSize >= cards.Count))
             {
                 pds.CurrentPageIndex = 0;
-                ShowCode = 1;
+                showPage = 1;
             }
             // A page past the last, for example after deletions, shows the last page.
-            else if (ShowCode > pds.PageCount)
+            else if (showPage > pds.PageCount)
             {
-                ShowCode = pds.PageCount;
-                pds.CurrentPageIndex = ShowCode - 1;
+                showPage = pds.PageCount;
+                pds.CurrentPageIndex = showPage - 1;
             }
             gvCard.DataSource = pds;
             gvCard.DataBind();
@@ -178,21 +178,20 @@ namespace ASP
             // For example, 45 questions at 10 per page give pageCount 5. On page 5 the next link
             // stays at 5 and is disabled.
             int pageCount = pds.PageCount;   //总页数
-            int isCurrentPage = pds.CurrentPageIndex;  //当前页数 
-            int prveCurrentPageIsTemp = ShowCode - 1;  //得到前一页数
-            int nextCurrentPageIsTemp = ShowCode + 1;  //下一页
-            int lastCurrentPageIsTemp = (int)pageCount;//尾页
-            if (pageCount <= ShowCode)
+            int prevPage = showPage - 1;  //得到前一页数
+            int nextPage = showPage + 1;  //下一页
+            int lastPage = pageCount;//尾页
+            if (pageCount <= showPage)
             {
-                nextCurrentPageIsTemp = pageCount;
+                nextPage = pageCount;
                 this.Downpage.Enabled = false;
             }
             else { this.Downpage.Enabled = true; }
             // Nextpage carries the previous-page link, and Downpage carries the next-page link. On
             // page 1 the previous target is 0 and the link is disabled.
-            if (prveCurrentPageIsTemp <= 0)
+            if (prevPage <= 0)
             {
-                prveCurrentPageIsTemp = 0;
+                prevPage = 0;
                 this.Nextpage.Enabled = false;
             }
             else { this.Nextpage.Enabled = true; }
@@ -204,11 +203,11 @@ namespace ASP
             // Currentpage=0 still lands on page 1, because values of zero or below are mapped to
             // 1. QueryString lookups ignore case, so Currentpage matches CurrentPage.
             Toppage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=0>首页</a>";
-            Nextpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + prveCurrentPageIsTemp + ">上一页</a>";
-            Downpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + nextCurrentPageIsTemp + ">下一页</a>";
-            Endpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + lastCurrentPageIsTemp + ">尾页</a>";
+            Nextpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + prevPage + ">上一页</a>";
+            Downpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + nextPage + ">下一页</a>";
+            Endpage.Text = "<a href=?txtPage=" + txtPage.Text + "&type=" + typeParam + "&pa_id=" + paperParam + "&Currentpage=" + lastPage + ">尾页</a>";
             PageSize.Text = pageCount + "";
-            Nowpage.Text = ShowCode + "";
+            Nowpage.Text = showPage + "";
             // The jump list is rebuilt on every bind with one entry per page, and its selection is
             // set to the page shown.
             DropDownList1.Items.Clear();
@@ -333,8 +332,7 @@ namespace ASP
                     M_Questions_User qm = bqu.GetSelect(id);
                     if ((qm != null) && (qm.p_id > 0))
                     {
-                        M_Questions m = new M_Questions();
-                        m = bq.GetSelectByCon(qm.p_title, qm.p_Content);
+                        M_Questions m = bq.GetSelectByCon(qm.p_title, qm.p_Content);
                         if ((m != null) && (m.p_id > 0))
                         {
                             this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script>alert('已存在该试题,请重新添加!');</script>");
@@ -354,8 +352,8 @@ namespace ASP
                             m.p_title = qm.p_title;
                             m.p_Type = qm.p_Type;
                             m.p_Views = qm.p_Views;
-                            int count = bq.GetInsert(m);
-                            if (count <= 0)
+                            int newId = bq.GetInsert(m);
+                            if (newId <= 0)
                             {
                                 function.WriteErrMsg("添加失败!");
                                 break;
