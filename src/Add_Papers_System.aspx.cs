@@ -116,8 +116,8 @@ public partial class manage_Question_Add_Papers_System : CompressViewState
                 {
                     mm.p_name = txtPaperName.Text.Trim();
                     mm.p_type = DataConverter.CLng(ddlC_ClassId.SelectedValue);
-                    int lb = bps.GetInsert(mm);
-                    if (lb > 0)
+                    int newId = bps.GetInsert(mm);
+                    if (newId > 0)
                     {
                         function.WriteMessage("添加成功!", "/Manage/Question/Papers_System_Manage.aspx", "添加试卷");
                     }

@@ -30,8 +30,7 @@ public partial class manage_Question_QuestionsView : CompressViewState
                     txtP_title.Text = mQ.p_title;
                     txtP_Content.Text = mQ.p_Content;
                     B_Questions_Class bqc = new B_Questions_Class();
-                    M_Questions_Class mqc = new M_Questions_Class();
-                    mqc = bqc.GetSelect(mQ.p_Class);
+                    M_Questions_Class mqc = bqc.GetSelect(mQ.p_Class);
                     if (mqc != null && mqc.C_id > 0)
                     {
                         txtC_Class.Text = mqc.C_ClassName;
